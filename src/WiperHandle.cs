@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WiperHandle : MonoBehaviour {
+	public Animator LeftWiper;
+	public Animator RightWiper;
+	bool IsWiperWorking;
+
+	// Use this for initialization
+	void Start () {
+        // Animators are found by tag after two seconds. Objects tagged WiperRight and WiperLeft
+        // must exist by then.
+        Invoke("GetWiperObjects", 2);
+
+        // Toggles once at start. Because IsWiperWorking starts false, both animators end up
+        // disabled.
+        WiperButtonOnClick ();
+	}
+
+    public void WiperButtonOnClick () {
+        if (IsWiperWorking) {
+            IsWiperWorking = false;
+            begin ();
+        } else {
+            IsWiperWorking = true;
+            stop ();
+        }
+    }
+
+	/// <summary>
+	/// Disabling an Animator freezes each wiper in its current pose.
+	/// </summary>
+	void stop () {
+		RightWiper.enabled = false;
+		LeftWiper.enabled = false;
+	}
+	void begin () {
+		RightWiper.enabled = true;
+		LeftWiper.enabled = true;
+	}
+
+    void GetWiperObjects()
+    {
+        RightWiper = GameObject.FindGameObjectWithTag("WiperRight").gameObject.GetComponent<Animator>();
+        LeftWiper = GameObject.FindGameObjectWithTag("WiperLeft").gameObject.GetComponent<Animator>();
+    }
+}
