@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class WiperHandle : MonoBehaviour {
 	public Animator LeftWiper;
 	public Animator RightWiper;
-	bool IsWiperWorking;
+	bool IsWiperStopped;
 
 	// Use this for initialization
 	void Start () {
@@ -12,17 +12,17 @@ public class WiperHandle : MonoBehaviour {
         // must exist by then.
         Invoke("GetWiperObjects", 2);
 
-        // Toggles once at start. Because IsWiperWorking starts false, both animators end up
+        // Toggles once at start. Because IsWiperStopped starts false, both animators end up
         // disabled.
         WiperButtonOnClick ();
 	}
 
     public void WiperButtonOnClick () {
-        if (IsWiperWorking) {
-            IsWiperWorking = false;
+        if (IsWiperStopped) {
+            IsWiperStopped = false;
             begin ();
         } else {
-            IsWiperWorking = true;
+            IsWiperStopped = true;
             stop ();
         }
     }
