@@ -41,7 +41,7 @@ public class WiperHandle : MonoBehaviour {
 
     void GetWiperObjects()
     {
-        RightWiper = GameObject.FindGameObjectWithTag("WiperRight").gameObject.GetComponent<Animator>();
-        LeftWiper = GameObject.FindGameObjectWithTag("WiperLeft").gameObject.GetComponent<Animator>();
+        RightWiper = GameObject.FindGameObjectWithTag("WiperRight").GetComponent<Animator>();
+        LeftWiper = GameObject.FindGameObjectWithTag("WiperLeft").GetComponent<Animator>();
     }
 }

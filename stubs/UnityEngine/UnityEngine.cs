@@ -47,8 +47,6 @@ namespace UnityEngine
 
         public GameObject() => Engine.objects.Add(this);
 
-        public GameObject gameObject => this;
-
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         public T AddComponent<T>() where T : Component, new()
