@@ -93,11 +93,11 @@ public class SwipeManagement : MonoBehaviour
                     // Only x is compared, so a diagonal swipe counts by its horizontal part. For
                     // example, start x 100 and end x 180 give 80; with minSwipeDistX 50 that is a
                     // right swipe.
-                    Vector3 start = new Vector3(touch.position.x, 0, 0);
-                    Vector3 end = new Vector3(startPos.x, 0, 0);
+                    Vector3 end = new Vector3(touch.position.x, 0, 0);
+                    Vector3 start = new Vector3(startPos.x, 0, 0);
 
 
-                    float swipeDistHor = (start - end).magnitude;
+                    float swipeDistHor = (end - start).magnitude;
 
                     if (swipeDistHor > minSwipeDistX)
                     {
@@ -138,14 +138,13 @@ public class SwipeManagement : MonoBehaviour
      }
 
     /// <summary>
-    /// number is the current lane. From the rightmost lane, the player stays put but the pause
-    /// still starts.
+    /// From the rightmost lane, the player stays put but the pause still starts.
     /// </summary>
-    void posSwitchRight(int number)
+    void posSwitchRight(int currentLane)
      {
          
 
-         switch (number)
+         switch (currentLane)
          {
              case 0:
                  GamePlayController.SWIPE_POS = 1;
@@ -175,9 +174,9 @@ public class SwipeManagement : MonoBehaviour
          }
      }
 
-     void posSwitchLeft(int number)
+     void posSwitchLeft(int currentLane)
      {
-         switch (number)
+         switch (currentLane)
          {
              case 2:
                  GamePlayController.SWIPE_POS = 1;
