@@ -9,7 +9,7 @@ public class ColorChanger : MonoBehaviour
     void Start()
     {
         // Applies the static colour last picked in ColorManager, red until one is picked.
-        colorCangeNow(ColorManager.selectedColor) ;
+        colorChangeNow(ColorManager.selectedColor) ;
     }
 
     // Update is called once per frame
@@ -17,7 +17,7 @@ public class ColorChanger : MonoBehaviour
     {
     }
 
-    void colorCangeNow(Color newColor)
+    void colorChangeNow(Color newColor)
     {
         for (int i = 0; i < BGs.Length; i++)
         {

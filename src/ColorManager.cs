@@ -30,24 +30,24 @@ public class ColorManager : MonoBehaviour
         // nothing changes.
         if (mScrollbar.value >= valueOne && mScrollbar.value <valueTwo)
         {
-            colorCangeNow(first);
+            colorChangeNow(first);
             // trainICONS needs three sprites, one per range.
             trainIcon.sprite = trainICONS[0];
         }
         else if (mScrollbar.value >= valueTwo && mScrollbar.value < valueThree)
         {
-            colorCangeNow(second);
+            colorChangeNow(second);
             trainIcon.sprite = trainICONS[1];
         }
         else if (mScrollbar.value >= valueThree)
         {
-            colorCangeNow(third);
+            colorChangeNow(third);
             trainIcon.sprite = trainICONS[2];
         }
         
     }
 
-    void colorCangeNow(Color newColor)
+    void colorChangeNow(Color newColor)
     {
         for (int i= 0; i< BGs.Length; i++)
         {
