@@ -14,8 +14,6 @@ public class CoinsUpdate : MonoBehaviour
     public void Update()
     {
         // Re-read each frame so the label tracks the saved total; a missing key reads 0.
-        var BalanceSer = PlayerPrefs.GetInt("BusTotalCoins");
-
-        TotalCoins.text = BalanceSer.ToString();
+        TotalCoins.text = PlayerPrefs.GetInt("BusTotalCoins").ToString();
     }
 }

@@ -27,9 +27,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
 
         Rect buttonRect = new Rect(10, 10, 250, 200);
 
-        string adText;
-
-        adText = Advertisement.IsReady(zoneId) ? "Show Ad" : "Waiting...";
+        string adText = Advertisement.IsReady(zoneId) ? "Show Ad" : "Waiting...";
 
         if (GUI.Button(buttonRect, adText))
         {
