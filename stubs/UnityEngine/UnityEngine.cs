@@ -15,11 +15,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o is not null && !o.destroyed;
     }
 
-    public class Component : Object
-    {
-        public GameObject gameObject;
-        public Transform transform => gameObject.transform;
-    }
+    public class Component : Object { }
 
     public class Behaviour : Component
     {
@@ -51,7 +47,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T { gameObject = this };
+            var component = new T();
             components.Add(component);
             return component;
         }
@@ -131,9 +127,9 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
+        public float r, g, b;
 
-        public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
 
         public static Color red => new Color(1, 0, 0);
         public static Color white => new Color(1, 1, 1);
